@@ -269,6 +269,8 @@ namespace NorvoRa
         [DispId(1610809372)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         public virtual extern void Finalize();
+
+        public virtual extern event __xnErrors_OnErrorEventHandler OnError;
     }
 
     [ComImport]
