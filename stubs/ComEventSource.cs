@@ -84,11 +84,10 @@ public sealed class ComEventSource : IDisposable
 
     public void Dispose()
     {
-        foreach (IntPtr pointer in interfaces.Keys)
+        Marshal.FinalReleaseComObject(Component);
+        if (ConnectionPointHeld)
         {
-            Marshal.FinalReleaseComObject(Marshal.GetObjectForIUnknown(pointer));
-            Marshal.FreeHGlobal(Marshal.ReadIntPtr(pointer));
-            Marshal.FreeHGlobal(pointer);
+            Marshal.FinalReleaseComObject(Marshal.GetObjectForIUnknown(connectionPoint));
         }
         sinks.Clear();
     }
