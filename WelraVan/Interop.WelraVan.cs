@@ -129,18 +129,12 @@ namespace WelraVan
 		/// </summary>
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint ppCP = null;
 			// Outgoing interface identifier passed to FindConnectionPoint. It must stay paired
 			// with the sink interface this provider advises.
-			Guid guid = new Guid(new byte[16]
-			{
-				128, 201, 25, 83, 45, 203, 211, 68, 129, 37,
-				38, 255, 128, 23, 202, 158
-			});
+			Guid guid = typeof(__xnDialogs).GUID;
 			// If the container does not expose this interface, the call fails here. No sink has
 			// been created yet, so the provider state is left unchanged.
-			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)ppCP;
+			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -157,11 +151,9 @@ namespace WelraVan
 				// Adding the same handler twice advises two separate sinks, so it is delivered
 				// twice until it has been removed twice.
 				__xnDialogs_SinkHelper sinkHelper = new __xnDialogs_SinkHelper();
-				int pdwCookie = 0;
 				// If Advise throws, the sink is never added to the list. Nothing needs undoing
 				// apart from a connection point that Init may have just bound.
-				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-				sinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_WMCommandDelegate = handler;
 				// Adding to the list only after Advise succeeds ensures the list holds only sinks
 				// that carry a valid cookie.
@@ -218,9 +210,7 @@ namespace WelraVan
 					Init();
 				}
 				__xnDialogs_SinkHelper sinkHelper = new __xnDialogs_SinkHelper();
-				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-				sinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_InitDialogDelegate = handler;
 				m_aEventSinkHelpers.Add(sinkHelper);
 			}
@@ -263,9 +253,7 @@ namespace WelraVan
 					Init();
 				}
 				__xnDialogs_SinkHelper sinkHelper = new __xnDialogs_SinkHelper();
-				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-				sinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_FileChangeDelegate = handler;
 				m_aEventSinkHelpers.Add(sinkHelper);
 			}
@@ -308,9 +296,7 @@ namespace WelraVan
 					Init();
 				}
 				__xnDialogs_SinkHelper sinkHelper = new __xnDialogs_SinkHelper();
-				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-				sinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_FolderChangeDelegate = handler;
 				m_aEventSinkHelpers.Add(sinkHelper);
 			}
@@ -353,9 +339,7 @@ namespace WelraVan
 					Init();
 				}
 				__xnDialogs_SinkHelper sinkHelper = new __xnDialogs_SinkHelper();
-				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-				sinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_DialogOKDelegate = handler;
 				m_aEventSinkHelpers.Add(sinkHelper);
 			}
@@ -398,9 +382,7 @@ namespace WelraVan
 					Init();
 				}
 				__xnDialogs_SinkHelper sinkHelper = new __xnDialogs_SinkHelper();
-				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-				sinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_TypeChangeDelegate = handler;
 				m_aEventSinkHelpers.Add(sinkHelper);
 			}
@@ -443,9 +425,7 @@ namespace WelraVan
 					Init();
 				}
 				__xnDialogs_SinkHelper sinkHelper = new __xnDialogs_SinkHelper();
-				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-				sinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_DialogCloseDelegate = handler;
 				m_aEventSinkHelpers.Add(sinkHelper);
 			}
@@ -532,16 +512,10 @@ namespace WelraVan
 
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint ppCP = null;
 			// Outgoing timer interface identifier given to FindConnectionPoint. It must stay
 			// paired with the timer sink interface.
-			Guid guid = new Guid(new byte[16]
-			{
-				101, 189, 123, 49, 53, 138, 213, 64, 183, 163,
-				243, 60, 19, 202, 183, 65
-			});
-			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppCP);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)ppCP;
+			Guid guid = typeof(__xnTimer).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -554,9 +528,7 @@ namespace WelraVan
 					Init();
 				}
 				__xnTimer_SinkHelper sinkHelper = new __xnTimer_SinkHelper();
-				int pdwCookie = 0;
-				m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-				sinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
 				sinkHelper.m_OnTimerDelegate = handler;
 				m_aEventSinkHelpers.Add(sinkHelper);
 			}
