@@ -53,7 +53,6 @@ namespace NorvoRa
             if (m_OnErrorDelegate != null)
             {
                 m_OnErrorDelegate(ErrNumber, ErrDescription, ErrSource, ErrHelpFile, ErrHelpContext, LastDllError);
-                return;
             }
         }
 
@@ -98,32 +97,11 @@ namespace NorvoRa
         /// </summary>
         private void Init()
         {
-            IConnectionPoint pCP = null;
-            Guid guID = default(Guid);
-            guID = new Guid(new byte[16]
-            {
-                192,
-                81,
-                36,
-                133,
-                44,
-                136,
-                218,
-                72,
-                181,
-                163,
-                176,
-                30,
-                41,
-                182,
-                212,
-                251
-            });
-            // The GUID built from the bytes above selects which outgoing interface's connection
-            // point is asked for. FindConnectionPoint throws if the container does not support it,
-            // and then neither field is set.
-            m_ConnectionPointContainer.FindConnectionPoint(ref guID, out pCP);
-            m_ConnectionPoint = pCP;
+            Guid guid = typeof(__xnErrors).GUID;
+            // The sink interface's GUID selects which outgoing interface's connection point is
+            // asked for. FindConnectionPoint throws if the container does not support it, and
+            // then neither field is set.
+            m_ConnectionPointContainer.FindConnectionPoint(ref guid, out m_ConnectionPoint);
             // A new, empty list starts each time the connection point is (re)acquired, and it only
             // ever holds sink helpers.
             m_aEventSinkHelpers = new ArrayList();
@@ -145,13 +123,11 @@ namespace NorvoRa
                         Init();
                     }
                     __xnErrors_SinkHelper sinkHelper = new __xnErrors_SinkHelper();
-                    int pdwCookie = 0;
                     // Advise comes before the delegate is stored. If Advise throws, no half-built
                     // helper reaches the list, and the lock is still released in the finally
-                    // block.
-                    m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
-                    // The cookie is kept so that remove can pass the same value to Unadvise.
-                    sinkHelper.m_dwCookie = pdwCookie;
+                    // block. The cookie is kept so that remove can pass the same value to
+                    // Unadvise.
+                    m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
                     sinkHelper.m_OnErrorDelegate = value;
                     m_aEventSinkHelpers.Add(sinkHelper);
                 }
@@ -170,19 +146,19 @@ namespace NorvoRa
                     if (m_aEventSinkHelpers != null)
                     {
                         int count = m_aEventSinkHelpers.Count;
-                        int num = 0;
+                        int i = 0;
                         if (0 < count)
                         {
                             do
                             {
-                                __xnErrors_SinkHelper sinkHelper = (__xnErrors_SinkHelper)m_aEventSinkHelpers[num];
+                                __xnErrors_SinkHelper sinkHelper = (__xnErrors_SinkHelper)m_aEventSinkHelpers[i];
                                 // Only the first helper whose delegate equals the one passed in is
                                 // removed. If the same handler was added twice, it takes two
                                 // removes to detach both. A handler that was never added, or a
                                 // null value, matches nothing and leaves everything as it was.
                                 if (sinkHelper.m_OnErrorDelegate != null && sinkHelper.m_OnErrorDelegate.Equals(value))
                                 {
-                                    m_aEventSinkHelpers.RemoveAt(num);
+                                    m_aEventSinkHelpers.RemoveAt(i);
                                     // Unadvise uses the cookie that Advise returned for this sink.
                                     // Removing the helper from the list first means a failed
                                     // Unadvise still leaves it out of the list.
@@ -202,9 +178,9 @@ namespace NorvoRa
                                     m_aEventSinkHelpers = null;
                                     break;
                                 }
-                                num++;
+                                i++;
                             }
-                            while (num < count);
+                            while (i < count);
                         }
                     }
                 }
